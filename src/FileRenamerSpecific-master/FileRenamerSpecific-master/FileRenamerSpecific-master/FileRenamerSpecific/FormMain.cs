@@ -794,7 +794,7 @@ namespace FileRenamerSpecific
 			//空行
 			if (string.IsNullOrWhiteSpace(fileNameStr)) return "";
 
-			int lastIndex = fileNameStr.LastIndexOf('\\');
+			int lastIndex = fileNameStr.LastIndexOfAny(new char[] { '\\', '/' });
 			if (lastIndex >= 0)
 			{
 				//ディレクトリが表示されている場合は最後の要素のみ
