@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -250,7 +249,6 @@ namespace FileRenamerSpecific
                     ext = ext.ToLower();
                 pairs.Add((Path.GetDirectoryName(file), fileName, postNames[0].FileNameWithoutExtAdj + ext, postNames[0].IDPartAdj, postNames.Count));
             }
-            var idPartCount = pairs.GroupBy(pair => pair.IDPart, StringComparer.OrdinalIgnoreCase).ToDictionary(group => group.Key, group => group.Count(), StringComparer.OrdinalIgnoreCase);
             var postPathCount = pairs.GroupBy(pair => Path.Combine(pair.Folder, pair.Post), StringComparer.OrdinalIgnoreCase).ToDictionary(group => group.Key, group => group.Count(), StringComparer.OrdinalIgnoreCase);
 
             var items = new List<ListViewItem>();
@@ -279,11 +277,6 @@ namespace FileRenamerSpecific
                     status = "□　Ｐ";
                     comment = "リネーム後のファイル名が重複しています";
                     Setting.pluralPostIDPart = true;
-                }
-                else if (idPartCount[pair.IDPart] > 1)
-                {
-                    status = "■　Ｐ";
-                    comment = "同じ記号番号のファイルが複数あります";
                 }
                 else
                 {
