@@ -280,7 +280,7 @@ namespace FileRenamerSpecific
 
 		private void ButtonOK_Click(object sender, EventArgs e)
 		{
-			if (originalRegexText == "")
+			if (radioButtonOriginalRegEx.Checked && originalRegexText == "")
 			{
 				MessageBox.Show("正規表現が選択されていません", Setting.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;

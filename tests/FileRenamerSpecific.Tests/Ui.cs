@@ -34,6 +34,7 @@ namespace FileRenamerSpecific.Tests
         internal readonly List<string> Messages = new List<string>();
         internal readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
         internal Action<Form> Dialog;
+        private Exception dialogError;
         internal FormMain Form;
 
         private Ui()
@@ -58,6 +59,8 @@ namespace FileRenamerSpecific.Tests
                     beforeStart?.Invoke(ui);
                     ui.Start();
                     body(ui);
+                    if (ui.dialogError != null)
+                        throw ui.dialogError;
                 }
                 catch (Exception ex)
                 {
@@ -115,9 +118,14 @@ namespace FileRenamerSpecific.Tests
                 }
                 else if (Dialog != null && form.Modal)
                 {
+                    // run from the dialog's own loop, so that the message boxes it opens are answered too
                     Action<Form> dialog = Dialog;
                     Dialog = null;
-                    dialog(form);
+                    form.BeginInvoke((Action)(() =>
+                    {
+                        try { dialog(form); }
+                        catch (Exception ex) { dialogError = ex; form.Close(); }
+                    }));
                 }
             }
         }
@@ -169,6 +177,26 @@ namespace FileRenamerSpecific.Tests
 
         internal string[] FilesInFolder() =>
             Directory.GetFiles(Folder, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+
+        /// <summary>Puts explorer.exe and RUNDLL32.EXE on PATH that write the calls they get to a log.</summary>
+        internal Func<string[]> RecordHostCalls()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Folder), "host")).FullName;
+            string log = Path.Combine(folder, "calls.log");
+            foreach (string name in new[] { "explorer.exe", "RUNDLL32.EXE" })
+            {
+                File.WriteAllText(Path.Combine(folder, name), "#!/bin/sh\necho \"$(basename \"$0\") $*\" >> '" + log + "'\n");
+                System.Diagnostics.Process.Start("chmod", "+x '" + Path.Combine(folder, name) + "'").WaitForExit();
+            }
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return () =>
+            {
+                for (int i = 0; i < 50 && !File.Exists(log); i++)
+                    Thread.Sleep(100);
+                Thread.Sleep(200);
+                return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+            };
+        }
 
         /// <summary>Puts names into the file-name list through the clipboard and 追加.</summary>
         internal void AddNames(params string[] names)
