@@ -74,7 +74,8 @@ namespace FileRenamerSpecific.Tests
                     done.Set();
                 }
             });
-            done.Wait();
+            if (!done.Wait(TimeSpan.FromSeconds(60)))
+                throw new TimeoutException("a window was left open; messages: " + string.Join(" | ", ui.Messages));
             if (error != null)
                 throw new Exception(error.Message + "\nmessages: " + string.Join(" | ", ui.Messages), error);
         }
