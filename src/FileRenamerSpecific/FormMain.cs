@@ -655,7 +655,7 @@ namespace FileRenamerSpecific
 
 
             // 入力モードにする
-            listViewRename.Items[insertIndex].BeginEdit();
+            BeginInvoke((Action)listViewRename.Items[insertIndex].BeginEdit);
         }
 
 
@@ -824,7 +824,7 @@ namespace FileRenamerSpecific
 
 
             // 入力モードにする
-            listViewRename.Items[listViewRename.Items.Count - 1].BeginEdit();
+            BeginInvoke((Action)listViewRename.Items[listViewRename.Items.Count - 1].BeginEdit);
         }
 
 

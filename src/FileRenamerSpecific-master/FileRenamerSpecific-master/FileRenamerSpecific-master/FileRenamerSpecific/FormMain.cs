@@ -247,7 +247,7 @@ namespace FileRenamerSpecific
 						labelFind.Text = "再検索してください";   //検索し直してください
 
 						//選択行をダブルクリックした場合の処理
-						listViewRename.SelectedItems[0].BeginEdit();
+						BeginInvoke((Action)listViewRename.SelectedItems[0].BeginEdit);
 					}
 				}
 				else if (e.KeyCode == Keys.Left) //左矢印ボタンで左へ
