@@ -71,6 +71,7 @@ namespace FileRenamerSpecific.Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                         form.Dispose();
                     timer.Dispose();
+                    Directory.Delete(Path.GetDirectoryName(ui.Folder), true);
                     done.Set();
                 }
             });
