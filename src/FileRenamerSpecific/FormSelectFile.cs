@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -26,12 +25,6 @@ namespace FileRenamerSpecific
             return "";
         }
 
-        private void ListBoxFiles_DoubleClick(object sender, EventArgs e)
-        {
-            if (listBoxFiles.SelectedItem != null)
-                DialogResult = DialogResult.OK;
-        }
-
         private void InitializeComponent()
         {
             this.listBoxFiles = new System.Windows.Forms.ListBox();
@@ -49,7 +42,6 @@ namespace FileRenamerSpecific
             this.listBoxFiles.Location = new System.Drawing.Point(12, 12);
             this.listBoxFiles.Name = "listBoxFiles";
             this.listBoxFiles.Size = new System.Drawing.Size(460, 180);
-            this.listBoxFiles.DoubleClick += new System.EventHandler(this.ListBoxFiles_DoubleClick);
             // 
             // buttonOK
             // 

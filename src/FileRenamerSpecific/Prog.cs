@@ -52,15 +52,17 @@ namespace FileRenamerSpecific
                 return new PostName(name, "");
             }
 
-            string idPart = match.Value;
-            if (applyStringCase)
-            {
-                if (Setting.info.String_Case == StringCase.ToUpper)
-                    idPart = idPart.ToUpper();
-                else if (Setting.info.String_Case == StringCase.ToLower)
-                    idPart = idPart.ToLower();
-            }
+            string idPart = applyStringCase ? ChangeCase(match.Value, Setting.info.String_Case) : match.Value;
             return new PostName(idPart + name.Substring(idPart.Length), idPart);
+        }
+
+        private static string ChangeCase(string text, StringCase stringCase)
+        {
+            if (stringCase == StringCase.ToUpper)
+                return text.ToUpper();
+            if (stringCase == StringCase.ToLower)
+                return text.ToLower();
+            return text;
         }
 
         /// <summary>設定ファイルのリストからPostNamesを作る</summary>
@@ -243,11 +245,7 @@ namespace FileRenamerSpecific
                 if (!match.Success || match.Index != 0 || !postNamesByID.TryGetValue(match.Value, out List<PostName> postNames))
                     continue;
 
-                if (Setting.info.ExtensionCase == StringCase.ToUpper)
-                    ext = ext.ToUpper();
-                else if (Setting.info.ExtensionCase == StringCase.ToLower)
-                    ext = ext.ToLower();
-                pairs.Add((Path.GetDirectoryName(file), fileName, postNames[0].FileNameWithoutExtAdj + ext, postNames[0].IDPartAdj, postNames.Count));
+                pairs.Add((Path.GetDirectoryName(file), fileName, postNames[0].FileNameWithoutExtAdj + ChangeCase(ext, Setting.info.ExtensionCase), postNames[0].IDPartAdj, postNames.Count));
             }
             var postPathCount = pairs.GroupBy(pair => Path.Combine(pair.Folder, pair.Post), StringComparer.OrdinalIgnoreCase).ToDictionary(group => group.Key, group => group.Count(), StringComparer.OrdinalIgnoreCase);
 
@@ -327,69 +325,56 @@ namespace FileRenamerSpecific
 
             var targets = ListView.Items.Cast<ListViewItem>()
                 .Where(item => item.SubItems[0].Text.StartsWith("■"))
-                .Select(item => (Folder: item.SubItems[1].Text, Pre: item.SubItems[2].Text, Post: item.SubItems[3].Text, IDPart: item.SubItems[4].Text))
+                .Select(item => (item.SubItems[1].Text, item.SubItems[2].Text, item.SubItems[3].Text, item.SubItems[4].Text))
                 .ToList();
 
-            var items = new List<ListViewItem>();
-            int errorCount = 0;
-            foreach (var target in targets)
-            {
-                try
-                {
-                    File.Move(Path.Combine(target.Folder, target.Pre), Path.Combine(target.Folder, target.Post));
-                    Setting.ExecutedItems.Add((target.Folder, target.Pre, target.Post, target.IDPart));
-                    items.Add(new ListViewItem(new string[] { "○", target.Folder, target.Pre, target.Post, target.IDPart, "" }));
-                }
-                catch (Exception ex)
-                {
-                    errorCount++;
-                    items.Add(new ListViewItem(new string[] { "×", target.Folder, target.Pre, target.Post, target.IDPart, ex.Message }));
-                }
-            }
-
-            ListView.BeginUpdate();
-            ListView.Items.Clear();
-            ListView.Items.AddRange(items.ToArray());
-            ListView.EndUpdate();
+            Setting.ExecutedItems.AddRange(MoveAndList(targets, false, "リネームしました"));
 
             Setting.renamableCount = 0;
             formMain.previewedFlag = false;
-
-            formMain.SetStatusStrip(StatusStripDisplay.DisplayNone);
-            formMain.statusLabelMessage.Text = $"{(items.Count - errorCount).ToString("#,##0")}件リネームしました"
-                                             + (errorCount > 0 ? $"（{errorCount.ToString("#,##0")}件失敗）" : "");
             return true;
         }
 
         /// <summary>実行したリネームを新しいものから元に戻す</summary>
         internal void ExecUndo()
         {
+            MoveAndList(Enumerable.Reverse(Setting.ExecutedItems).ToList(), true, "元に戻しました");
+            Setting.ExecutedItems.Clear();
+        }
+
+        /// <summary>ファイルをリネーム前→後（undoのときは後→前）に移動し、結果を一覧に表示する。成功したものを返す</summary>
+        private List<(string Folder, string PreFileName, string PostFileName, string IDPart)> MoveAndList(
+            List<(string Folder, string PreFileName, string PostFileName, string IDPart)> renames, bool undo, string doneText)
+        {
+            var done = new List<(string Folder, string PreFileName, string PostFileName, string IDPart)>();
             var items = new List<ListViewItem>();
-            int errorCount = 0;
-            for (int i = Setting.ExecutedItems.Count - 1; i >= 0; i--)
+            foreach (var rename in renames)
             {
-                var executed = Setting.ExecutedItems[i];
+                string pre = Path.Combine(rename.Folder, rename.PreFileName);
+                string post = Path.Combine(rename.Folder, rename.PostFileName);
+                string error = null;
                 try
                 {
-                    File.Move(Path.Combine(executed.Folder, executed.PostFileName), Path.Combine(executed.Folder, executed.PreFileName));
-                    items.Add(new ListViewItem(new string[] { "○", executed.Folder, executed.PreFileName, executed.PostFileName, executed.IDPart, "" }));
+                    File.Move(undo ? post : pre, undo ? pre : post);
+                    done.Add(rename);
                 }
                 catch (Exception ex)
                 {
-                    errorCount++;
-                    items.Add(new ListViewItem(new string[] { "×", executed.Folder, executed.PreFileName, executed.PostFileName, executed.IDPart, ex.Message }));
+                    error = ex.Message;
                 }
+                items.Add(new ListViewItem(new string[] { error == null ? "○" : "×", rename.Folder, rename.PreFileName, rename.PostFileName, rename.IDPart, error ?? "" }));
             }
-            Setting.ExecutedItems.Clear();
 
             ListView.BeginUpdate();
             ListView.Items.Clear();
             ListView.Items.AddRange(items.ToArray());
             ListView.EndUpdate();
 
+            int errorCount = items.Count - done.Count;
             formMain.SetStatusStrip(StatusStripDisplay.DisplayNone);
-            formMain.statusLabelMessage.Text = $"{(items.Count - errorCount).ToString("#,##0")}件元に戻しました"
+            formMain.statusLabelMessage.Text = $"{done.Count.ToString("#,##0")}件{doneText}"
                                              + (errorCount > 0 ? $"（{errorCount.ToString("#,##0")}件失敗）" : "");
+            return done;
         }
 
         #endregion
