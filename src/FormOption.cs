@@ -384,6 +384,7 @@ namespace FileRenamerSpecific
 				comboBoxOriginalRegex.Text = originalRegexSets[0].Text;
 				labelOriginalRegexComment.Text = originalRegexSets[0].Comment;
 			}
+			originalRegexText = comboBoxOriginalRegex.Text;
 		}
 
 		protected override void Dispose(bool disposing)

@@ -77,6 +77,19 @@ namespace FileRenamerSpecific.Tests
                     Enter(option, "^y[0-9]+");
                     Control<ToolStripMenuItem>(option, "ToolStripMenuItemDelete").PerformClick();
                     Assert.Equal(new[] { "^x[0-9]+" }, Control<ComboBox>(option, "comboBoxOriginalRegex").Items.Cast<string>());
+                    Control<Button>(option, "buttonOK").PerformClick();
+                };
+                ui.Click("ToolStripMenuItemOption");
+                Assert.Equal("^x[0-9]+", ui.Form.textBoxRegex.Text);
+                Assert.Equal("コメントなし", ui.Form.labelRegexComment.Text);
+                ui.Restart();
+                Assert.Equal(new[] { "^x[0-9]+" }, Setting.info.OriginalRegexSets.Select(set => set.Text));
+
+                ui.Dialog = option =>
+                {
+                    Control<ToolStripMenuItem>(option, "ToolStripMenuItemDelete").PerformClick();
+                    Control<Button>(option, "buttonOK").PerformClick();
+                    Assert.Equal("正規表現が選択されていません", ui.LastMessage);
 
                     Control<RadioButton>(option, "radioButtonDefaultRegex").Checked = true;
                     Control<ComboBox>(option, "comboBoxDefaultRegex").SelectedIndex = 3;
@@ -85,7 +98,7 @@ namespace FileRenamerSpecific.Tests
                 ui.Click("ToolStripMenuItemOption");
                 Assert.Equal(Setting.DefaultRegexSets[3].Text, ui.Form.textBoxRegex.Text);
                 Assert.Equal(Setting.DefaultRegexSets[3].Comment, ui.Form.labelRegexComment.Text);
-                Assert.Equal(new[] { "^x[0-9]+" }, Setting.info.OriginalRegexSets.Select(set => set.Text));
+                Assert.Empty(Setting.info.OriginalRegexSets);
             });
         }
     }
