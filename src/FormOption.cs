@@ -38,6 +38,7 @@ namespace FileRenamerSpecific
 		private CheckBox checkBoxTreatMkv;
 		private ToolStripMenuItem ToolStripMenuItemDelete;
 		private bool errorOccurred = false;
+		private bool useDefaultRegex;
 		internal List<RegexSet> originalRegexSets = new List<RegexSet>();
 		private IContainer components = null;
 
@@ -53,6 +54,7 @@ namespace FileRenamerSpecific
 		private void FormOption_Load(object sender, EventArgs e)
 		{
 			this.Text = Setting.ApplicationName;
+			useDefaultRegex = Setting.info.UseDefaultRegex;
 			this.Bounds = new Rectangle(Setting.info.FormOptionRect.Location, Setting.info.FormOptionRect.Size);
 
 			comboBoxDefaultRegex.Items.Clear();
@@ -137,6 +139,7 @@ namespace FileRenamerSpecific
 		{
 			WindowState = FormWindowState.Normal;
 			Setting.info.FormOptionRect = new Rectangle(Location, Size);
+			Setting.info.UseDefaultRegex = useDefaultRegex;
 		}
 
 		private void RadioButtonRegEx_CheckedChanged(object sender, EventArgs e)
@@ -287,6 +290,7 @@ namespace FileRenamerSpecific
 			}
 
 			Setting.info.UseDefaultRegex = radioButtonDefaultRegex.Checked;
+			useDefaultRegex = Setting.info.UseDefaultRegex;
 			Setting.info.DefaultRegexText = comboBoxDefaultRegex.Text;
 			Setting.info.OriginalRegexText = originalRegexText;
 			Setting.info.OriginalRegexSets = originalRegexSets;
@@ -353,7 +357,7 @@ namespace FileRenamerSpecific
 
 		private void ToolStripMenuItemEditComment_Click(object sender, EventArgs e)
 		{
-			if (comboBoxOriginalRegex.Text == "")
+			if (comboBoxOriginalRegex.Text == "" || OriginalRegexValidate())
 			{
 				return;
 			}
@@ -373,7 +377,7 @@ namespace FileRenamerSpecific
 				return;
 			}
 
-			RegexSet target = originalRegexSets.First(set => set.Text == comboBoxOriginalRegex.Text);
+			RegexSet target = originalRegexSets.Find(set => set.Text == comboBoxOriginalRegex.Text);
 			comboBoxOriginalRegex.Text = "";
 			comboBoxOriginalRegex.Items.Clear();
 			labelOriginalRegexComment.Text = "";

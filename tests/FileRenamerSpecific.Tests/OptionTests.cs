@@ -28,9 +28,11 @@ namespace FileRenamerSpecific.Tests
                     Assert.Equal("先頭は^または\\Aでなければなりません", ui.LastMessage);
                     Enter(option, "^(");
                     Assert.Equal("独自正規表現が正しくありません", ui.LastMessage);
-                    Enter(option, "^[a-z]+#[0-9]+");
+                    Enter(option, "^q[0-9]+");
                     Assert.Equal("コメントなし", Control<Label>(option, "labelOriginalRegexComment").Text);
 
+                    // the comment of a typed regex that was not entered yet goes to that regex
+                    Control<ComboBox>(option, "comboBoxOriginalRegex").Text = "^[a-z]+#[0-9]+";
                     Control<ToolStripMenuItem>(option, "ToolStripMenuItemEditComment").PerformClick();
                     var editor = Application.OpenForms.OfType<FormEditComment>().Single();
                     editor.Controls["textBoxEditComment"].Text = "シャープ区切り";
@@ -63,6 +65,15 @@ namespace FileRenamerSpecific.Tests
             {
                 ui.Dialog = option =>
                 {
+                    Control<RadioButton>(option, "radioButtonOriginalRegEx").Checked = true;
+                    Control<Button>(option, "buttonCancel").PerformClick();
+                };
+                ui.Click("buttonOpenOption");
+                ui.AddNames("ABC-12 name");
+                Assert.Equal(new[] { "ABC-12" }, ui.Rows(1));
+
+                ui.Dialog = option =>
+                {
                     Control<RadioButton>(option, "radioButtonMediaCodeCaseUpper").Checked = true;
                     Control<Button>(option, "buttonOK").PerformClick();
                 };
@@ -87,6 +98,7 @@ namespace FileRenamerSpecific.Tests
 
                 ui.Dialog = option =>
                 {
+                    Control<ToolStripMenuItem>(option, "ToolStripMenuItemDelete").PerformClick();
                     Control<ToolStripMenuItem>(option, "ToolStripMenuItemDelete").PerformClick();
                     Control<Button>(option, "buttonOK").PerformClick();
                     Assert.Equal("正規表現が選択されていません", ui.LastMessage);
