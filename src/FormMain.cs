@@ -122,17 +122,17 @@ namespace FileRenamerSpecific
 
         private void FormMain_Load(object sender, EventArgs e)
         {
-            if (File.Exists(Path.Combine(Setting.ApplicationFolder, Setting.INfFileName)))
+            if (File.Exists(Path.Combine(Setting.ApplicationFolder, Setting.InfFileName)))
             {
-                using (FileStream fs = new FileStream(Path.Combine(Setting.ApplicationFolder, Setting.INfFileName), FileMode.Open))
+                using (FileStream fs = new FileStream(Path.Combine(Setting.ApplicationFolder, Setting.InfFileName), FileMode.Open))
                 using (StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8))
-                using (JsonTextReader jtw = new JsonTextReader(sr))
+                using (JsonTextReader jsonReader = new JsonTextReader(sr))
                 {
                     try
                     {
                         JsonSerializer serializer = new JsonSerializer();
                         // JSON文字列からインスタンスへデシリアライズして格納
-                        Setting.info = serializer.Deserialize<Info>(jtw);
+                        Setting.info = serializer.Deserialize<Info>(jsonReader);
                     }
                     catch (Exception ex)
                     {
@@ -191,7 +191,7 @@ namespace FileRenamerSpecific
                 }
                 else
                 {
-                    for (int i = 0; i < (Setting.info.FolderViewColumns).Length; i++)
+                    for (int i = 0; i < Setting.info.FolderViewColumns.Length; i++)
                     {
                         if (!(Setting.info.FolderViewColumns[i] > 0)) Setting.info.FolderViewColumns[i] = Setting.Mode_Columns_Dic[ListViewMode.Folder][i];
                     }
@@ -205,7 +205,7 @@ namespace FileRenamerSpecific
                 }
                 else
                 {
-                    for (int i = 0; i < (Setting.info.FileNameEditColumns).Length; i++)
+                    for (int i = 0; i < Setting.info.FileNameEditColumns.Length; i++)
                     {
                         if (!(Setting.info.FileNameEditColumns[i] > 0)) Setting.info.FileNameEditColumns[i] = Setting.Mode_Columns_Dic[ListViewMode.FileNameEdit][i];
                     }
@@ -219,7 +219,7 @@ namespace FileRenamerSpecific
                 }
                 else
                 {
-                    for (int i = 0; i < (Setting.info.PreviewColumns).Length; i++)
+                    for (int i = 0; i < Setting.info.PreviewColumns.Length; i++)
                     {
                         if (!(Setting.info.PreviewColumns[i] > 0)) Setting.info.PreviewColumns[i] = Setting.Mode_Columns_Dic[ListViewMode.PreView][i];
                     }
@@ -416,24 +416,24 @@ namespace FileRenamerSpecific
         {
             if (listViewMode == ListViewMode.Folder)
             {
-                for (int i = 0; i < (Setting.info.FolderViewColumns).Length; i++)
+                for (int i = 0; i < Setting.info.FolderViewColumns.Length; i++)
                 {
-                    (Setting.info.FolderViewColumns)[i] = this.listViewRename.Columns[i].Width;
+                    Setting.info.FolderViewColumns[i] = this.listViewRename.Columns[i].Width;
                 }
             }
             else if (listViewMode == ListViewMode.FileNameEdit)
             {
-                for (int i = 0; i < (Setting.info.FileNameEditColumns).Length; i++)
+                for (int i = 0; i < Setting.info.FileNameEditColumns.Length; i++)
                 {
-                    (Setting.info.FileNameEditColumns)[i] = this.listViewRename.Columns[i].Width;
+                    Setting.info.FileNameEditColumns[i] = this.listViewRename.Columns[i].Width;
                 }
             }
             else if ((listViewMode == ListViewMode.PreView) || (listViewMode == ListViewMode.Exec) ||
                      (listViewMode == ListViewMode.Undo))
             {
-                for (int i = 0; i < (Setting.info.PreviewColumns).Length; i++)
+                for (int i = 0; i < Setting.info.PreviewColumns.Length; i++)
                 {
-                    (Setting.info.PreviewColumns)[i] = this.listViewRename.Columns[i].Width;
+                    Setting.info.PreviewColumns[i] = this.listViewRename.Columns[i].Width;
                 }
             }
         }

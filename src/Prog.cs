@@ -391,7 +391,7 @@ namespace FileRenamerSpecific
             Setting.info.FormMainRect = formMain.Bounds;
             try
             {
-                using (var sw = new StreamWriter(Path.Combine(Setting.ApplicationFolder, Setting.INfFileName), false, Encoding.UTF8))
+                using (var sw = new StreamWriter(Path.Combine(Setting.ApplicationFolder, Setting.InfFileName), false, Encoding.UTF8))
                 {
                     new JsonSerializer { Formatting = Formatting.Indented }.Serialize(sw, Setting.info);
                 }
@@ -405,8 +405,8 @@ namespace FileRenamerSpecific
         /// <summary>設定ファイルをデスクトップへ（"ToDesktop"）、またはデスクトップからインストールフォルダーへ（"ToApplicationFolder"）コピーする</summary>
         internal void CopyInf(string direction)
         {
-            string applicationFile = Path.Combine(Setting.ApplicationFolder, Setting.INfFileName);
-            string desktopFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), Setting.INfFileName);
+            string applicationFile = Path.Combine(Setting.ApplicationFolder, Setting.InfFileName);
+            string desktopFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), Setting.InfFileName);
             bool toDesktop = direction == "ToDesktop";
             string source = toDesktop ? applicationFile : desktopFile;
             string destination = toDesktop ? desktopFile : applicationFile;

@@ -15,7 +15,7 @@ namespace FileRenamerSpecific
         internal static string ApplicationFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
         // 設定ファイル名（JSON形式）
-        internal const string INfFileName = "FileRenamerSpecific.json";
+        internal const string InfFileName = "FileRenamerSpecific.json";
 
         // 設定ファイルの内容（読み込み前はnull）
         internal static Info info;

@@ -51,7 +51,7 @@ namespace FileRenamerSpecific.Tests
         {
             string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
             Directory.CreateDirectory(desktop);
-            string onDesktop = Path.Combine(desktop, Setting.INfFileName);
+            string onDesktop = Path.Combine(desktop, Setting.InfFileName);
             string kept = File.Exists(onDesktop) ? File.ReadAllText(onDesktop) : null;
             try
             {

@@ -13,7 +13,7 @@ namespace FileRenamerSpecific.Tests
         {
             Ui.Run(ui =>
             {
-                Assert.False(File.Exists(Path.Combine(ui.AppFolder, Setting.INfFileName)));
+                Assert.False(File.Exists(Path.Combine(ui.AppFolder, Setting.InfFileName)));
                 Assert.Equal(Setting.DefaultRegexSets[0].Text, ui.Form.textBoxRegex.Text);
                 Assert.Equal(Setting.DefaultRegexSets[0].Comment, ui.Form.labelRegexComment.Text);
                 Assert.Equal(ListViewMode.FileNameEdit, ui.Form.listViewMode);
@@ -57,7 +57,7 @@ namespace FileRenamerSpecific.Tests
                 Assert.StartsWith("設定ファイルの読み込みに失敗しました。", ui.LastMessage);
                 Assert.Equal(Setting.DefaultRegexSets[0].Text, ui.Form.textBoxRegex.Text);
             },
-            beforeStart: ui => File.WriteAllText(Path.Combine(ui.AppFolder, Setting.INfFileName), "{ not json"));
+            beforeStart: ui => File.WriteAllText(Path.Combine(ui.AppFolder, Setting.InfFileName), "{ not json"));
         }
 
         [Fact]
@@ -68,7 +68,7 @@ namespace FileRenamerSpecific.Tests
                 ui.AddNames("ABC-001 first");
                 ui.Form.Close();
                 // the closing save stores the rows; a blank entry written by hand is discarded whole
-                string path = Path.Combine(ui.AppFolder, Setting.INfFileName);
+                string path = Path.Combine(ui.AppFolder, Setting.InfFileName);
                 File.WriteAllText(path, File.ReadAllText(path).Replace("\"ABC-001 first\"", "\"ABC-001 first\", \" \""));
                 ui.Start();
                 Assert.Empty(ui.Rows());
