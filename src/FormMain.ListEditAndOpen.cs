@@ -19,13 +19,13 @@ namespace FileRenamerSpecific
             // preBar = '～' or '−' or '－'
             // postBar = '~'
 
-            Regex IDPartRegex;
+            Regex idPartRegex;
             Match matchPre, matchPost;
             int executedRowCount = 0;
             int errorCount = 0;
-            Dictionary<string, (string RenameAfter, string IDPartAfter, string IDPartPre)> executedRow;
+            Dictionary<string, (string Mark, string NewFileName, string NewIDPart)> executedRow;
 
-            executedRow = new Dictionary<string, (string RenameAfter, string IDPartAfter, string IDPartPre)>();
+            executedRow = new Dictionary<string, (string Mark, string NewFileName, string NewIDPart)>();
 
             if (MessageBox.Show($"フォルダー内の全ファイル名に対し、\n記号番号部分に含まれる{preBar}を{postBar}に置換したファイル名にリネームします\n\nよろしいですか？",
                                 Setting.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button2) == DialogResult.Cancel)
@@ -34,8 +34,8 @@ namespace FileRenamerSpecific
             }
 
             // 記号番号の部分を抜き出す正規表現
-            IDPartRegex = methods.GetRegexForIDPart();
-            if (IDPartRegex is null)
+            idPartRegex = methods.GetRegexForIDPart();
+            if (idPartRegex is null)
             {
                 MessageBox.Show("正規表現が正しくありません。", Setting.ApplicationName);
                 return;
@@ -81,16 +81,16 @@ namespace FileRenamerSpecific
 
             Setting.UIEventEnable = false;
 
-            foreach (string resultModel in Setting.SourceFileNames)
+            foreach (string sourceFile in Setting.SourceFileNames)
             {
-                string FileName = Path.GetFileName(resultModel);
+                string fileName = Path.GetFileName(sourceFile);
 
                 // 拡張子を切り離して記号番号の部分を抜き出す
-                string Ext = methods.GetRegexForExtension().Match(FileName).Value;
-                string replacedString = Ext == "" ? FileName : FileName.Replace(Ext, "");
+                string ext = methods.GetRegexForExtension().Match(fileName).Value;
+                string fileNameWithoutExt = ext == "" ? fileName : fileName.Replace(ext, "");
 
                 // リネーム前の記号番号と置換
-                matchPre = IDPartRegex.Match(replacedString);
+                matchPre = idPartRegex.Match(fileNameWithoutExt);
                 if (matchPre is null || !matchPre.Success || matchPre.Index != 0)
                 {
                     continue;
@@ -101,33 +101,33 @@ namespace FileRenamerSpecific
                 }
 
                 // リネーム後の記号番号に変更
-                string replaceString = matchPre.Value.Replace(preBar, postBar);
-                string newFilename = replacedString.Replace(matchPre.Value, replaceString);
-                string newFilenameWithPath = Path.Combine(Path.GetDirectoryName(resultModel), newFilename + Ext);
+                string replacedIDPart = matchPre.Value.Replace(preBar, postBar);
+                string newFilename = fileNameWithoutExt.Replace(matchPre.Value, replacedIDPart);
+                string newFilenameWithPath = Path.Combine(Path.GetDirectoryName(sourceFile), newFilename + ext);
 
                 // 変更後一致チェック
-                matchPost = IDPartRegex.Match(newFilename);
-                string resultIDMessage;
+                matchPost = idPartRegex.Match(newFilename);
+                string mark;
 
-                string IDPartPreStr;
+                string newIDPart;
                 if (matchPost != null && matchPost.Success && matchPost.Index == 0)
                 {
                     // 記号番号有り
-                    IDPartPreStr = matchPost.Value;
-                    if (Ext == "" || Ext.Equals(".lnk", StringComparison.CurrentCultureIgnoreCase))
+                    newIDPart = matchPost.Value;
+                    if (ext == "" || ext.Equals(".lnk", StringComparison.CurrentCultureIgnoreCase))
                     {
-                        resultIDMessage = "◇";
+                        mark = "◇";
                     }
                     else
                     {
-                        resultIDMessage = "◆";
+                        mark = "◆";
                     }
                 }
                 else
                 {
                     // 記号番号なし
-                    IDPartPreStr = "";
-                    resultIDMessage = "◇";
+                    newIDPart = "";
+                    mark = "◇";
                 }
 
                 // リネーム処理
@@ -138,8 +138,8 @@ namespace FileRenamerSpecific
                         errorCount += 1;
                         continue;
                     }
-                    File.Move(resultModel, newFilenameWithPath);
-                    executedRow[resultModel] = (resultIDMessage, newFilename + Ext, IDPartPreStr);
+                    File.Move(sourceFile, newFilenameWithPath);
+                    executedRow[sourceFile] = (mark, newFilename + ext, newIDPart);
                     executedRowCount += 1;
                 }
                 catch (Exception)
@@ -161,12 +161,12 @@ namespace FileRenamerSpecific
             listViewRename.BeginUpdate();
             foreach (ListViewItem item in listViewRename.Items)
             {
-                string targetFilePathMaybe = Path.Combine(item.SubItems[1].Text, item.SubItems[2].Text);
-                if (executedRow.Keys.Contains(targetFilePathMaybe))
+                string filePath = Path.Combine(item.SubItems[1].Text, item.SubItems[2].Text);
+                if (executedRow.Keys.Contains(filePath))
                 {
-                    item.SubItems[0].Text = executedRow[targetFilePathMaybe].RenameAfter;
-                    item.SubItems[2].Text = executedRow[targetFilePathMaybe].IDPartAfter;
-                    item.SubItems[3].Text = executedRow[targetFilePathMaybe].IDPartPre;
+                    item.SubItems[0].Text = executedRow[filePath].Mark;
+                    item.SubItems[2].Text = executedRow[filePath].NewFileName;
+                    item.SubItems[3].Text = executedRow[filePath].NewIDPart;
                 }
             }
             listViewRename.EndUpdate();
@@ -196,15 +196,15 @@ namespace FileRenamerSpecific
             int defaultItemNumber = 0;
             string selectedFileOrFolder = "";
 
-            Regex IDpartRegex = methods.GetRegexForIDPart();
-            if (IDpartRegex is null)
+            Regex idPartRegex = methods.GetRegexForIDPart();
+            if (idPartRegex is null)
             {
                 MessageBox.Show("正規表現が正しくありません。", Setting.ApplicationName);
                 return;
             }
 
             // 選択中のファイルまたはフォルダーの記号番号を抜き出す
-            string IDpart = IDpartRegex.Match(listViewRename.SelectedItems[0].SubItems[0].Text).Value;
+            string idPart = idPartRegex.Match(listViewRename.SelectedItems[0].SubItems[0].Text).Value;
 
             Cursor.Current = Cursors.WaitCursor;
 
@@ -246,14 +246,14 @@ namespace FileRenamerSpecific
 
             Setting.UIEventEnable = false;
 
-            foreach (string resultModel in Setting.SourceFileNames)
+            foreach (string sourceFile in Setting.SourceFileNames)
             {
-                string FileNameWithoutExt = methods.GetRegexForExtension().Replace(Path.GetFileName(resultModel), "");
-                Match matchID = IDpartRegex.Match(FileNameWithoutExt);
-                if (matchID != null && matchID.Success && matchID.Value.Equals(IDpart, StringComparison.CurrentCultureIgnoreCase))
+                string fileNameWithoutExt = methods.GetRegexForExtension().Replace(Path.GetFileName(sourceFile), "");
+                Match matchID = idPartRegex.Match(fileNameWithoutExt);
+                if (matchID != null && matchID.Success && matchID.Value.Equals(idPart, StringComparison.CurrentCultureIgnoreCase))
                 {
-                    matchedList.Add(resultModel);
-                    if (FileNameWithoutExt.Equals(targetFileName, StringComparison.CurrentCultureIgnoreCase))
+                    matchedList.Add(sourceFile);
+                    if (fileNameWithoutExt.Equals(targetFileName, StringComparison.CurrentCultureIgnoreCase))
                     {
                         defaultItemNumber = matchedList.Count - 1;
                     }
@@ -455,11 +455,11 @@ namespace FileRenamerSpecific
             listViewRename.BeginUpdate();
 
             // 選択中アイテムの全テキストを取得
-            string OverallText = GetSelectedItemsOverallText();
+            string overallText = GetSelectedItemsOverallText();
             // 改行で繋げたテキストをクリップボードにコピー
-            if (OverallText != "")
+            if (overallText != "")
             {
-                Clipboard.SetText(OverallText);
+                Clipboard.SetText(overallText);
             }
 
             DeleteListViewRenameItem(true);
@@ -496,11 +496,11 @@ namespace FileRenamerSpecific
         private void CopyListViewRenameItem()
         {
             // 選択中アイテムの全テキストを取得
-            string OverallText = GetSelectedItemsOverallText();
+            string overallText = GetSelectedItemsOverallText();
             // 改行で繋げたテキストをクリップボードにコピー
-            if (OverallText != "")
+            if (overallText != "")
             {
-                Clipboard.SetText(OverallText);
+                Clipboard.SetText(overallText);
             }
         }
 
@@ -511,7 +511,7 @@ namespace FileRenamerSpecific
             int selectedIndexCount = listViewRename.SelectedIndices.Count;
             int[] selectedItemNumbers = new int[selectedIndexCount];
             listViewRename.SelectedIndices.CopyTo(selectedItemNumbers, 0);
-            StringBuilder OverallText = new StringBuilder();
+            StringBuilder overallText = new StringBuilder();
             for (int i = 0; i < selectedItemNumbers.Length; i++)
             {
                 if (listViewRename.Items[selectedItemNumbers[i]].Text == "")
@@ -519,11 +519,11 @@ namespace FileRenamerSpecific
                     continue;
                 }
                 else
-                    OverallText.Append(listViewRename.Items[selectedItemNumbers[i]].Text).Append("\r\n");
+                    overallText.Append(listViewRename.Items[selectedItemNumbers[i]].Text).Append("\r\n");
             }
-            if (OverallText.Length > 0)
+            if (overallText.Length > 0)
             {
-                return OverallText.ToString().TrimEnd('\r', '\n');
+                return overallText.ToString().TrimEnd('\r', '\n');
             }
             else
             {
@@ -535,7 +535,7 @@ namespace FileRenamerSpecific
         private void ListViewRename_AfterLabelEdit(object sender, LabelEditEventArgs e)
         {
             string content;
-            Regex IDpartRegex = methods.GetRegexForIDPart();
+            Regex idPartRegex = methods.GetRegexForIDPart();
 
             if (!(e.Label is null))
             {
@@ -546,7 +546,7 @@ namespace FileRenamerSpecific
                 content = listViewRename.Items[e.Item].Text;
             }
 
-            PostName postName = prog.GetPostName(content, IDpartRegex, true);
+            PostName postName = prog.GetPostName(content, idPartRegex, true);
 
             listViewRename.Items[e.Item].SubItems[0].Text = postName.FileNameWithoutExtAdj;
             listViewRename.Items[e.Item].SubItems[1].Text = postName.IDPartAdj;
@@ -575,7 +575,7 @@ namespace FileRenamerSpecific
 
             // 挿入する行位置を取得（beginupdateの後でないと無効になる）
             int insertIndex = listViewRename.SelectedIndices[0];
-            int tmpInsertIndex = insertIndex;
+            int firstInsertIndex = insertIndex;
 
             // ソート状態をクリアする
             ClearColumnSortingListEdit();
@@ -587,7 +587,7 @@ namespace FileRenamerSpecific
             int selectedFilesOldCount = listViewRename.Items.Count;
 
             // 記号番号の部分を抜き出す正規表現
-            Regex IDpartRegex = methods.GetRegexForIDPart();
+            Regex idPartRegex = methods.GetRegexForIDPart();
 
             foreach (string fileName in fileNames)
             {
@@ -600,7 +600,7 @@ namespace FileRenamerSpecific
                     continue;
                 }
 
-                PostName postName = prog.GetPostName(fileNameWithoutFolder, IDpartRegex, true);
+                PostName postName = prog.GetPostName(fileNameWithoutFolder, idPartRegex, true);
                 listViewRename.Items.Insert(insertIndex, new ListViewItem(new string[] { postName.FileNameWithoutExtAdj, postName.IDPartAdj }));
                 listViewRename.Items[insertIndex].Selected = true;
                 Setting.ListViewMirror.Add(listViewRename.Items[insertIndex], string.Copy(postName.FileNameWithoutExtAdj));
@@ -608,7 +608,7 @@ namespace FileRenamerSpecific
                 insertIndex += 1;
             }
 
-            listViewRename.EnsureVisible(tmpInsertIndex);
+            listViewRename.EnsureVisible(firstInsertIndex);
 
             listViewRename.EndUpdate();
             Application.DoEvents();
@@ -632,7 +632,6 @@ namespace FileRenamerSpecific
             // 新規入力行の挿入
 
             int insertIndex = listViewRename.SelectedIndices[0];
-            int tmpInsertIndex = insertIndex;
 
             // ソート状態をクリアする
             ClearColumnSortingListEdit();
@@ -645,7 +644,7 @@ namespace FileRenamerSpecific
             listViewRename.Items[insertIndex].Selected = true;
             Setting.ListViewMirror.Add(listViewRename.Items[insertIndex], "");
 
-            listViewRename.EnsureVisible(tmpInsertIndex);
+            listViewRename.EnsureVisible(insertIndex);
             SetStatusStrip(StatusStripDisplay.DisplayItemCount);
 
             if (!(labelFind.Text == ""))
@@ -704,7 +703,7 @@ namespace FileRenamerSpecific
             }
 
             // 記号番号の部分を抜き出す正規表現
-            Regex IDpartRegex = methods.GetRegexForIDPart();
+            Regex idPartRegex = methods.GetRegexForIDPart();
 
             foreach (string fileName in fileNames)
             {
@@ -717,7 +716,7 @@ namespace FileRenamerSpecific
                     continue;
                 }
 
-                PostName postName = prog.GetPostName(fileNameWithoutFolder, IDpartRegex, true);
+                PostName postName = prog.GetPostName(fileNameWithoutFolder, idPartRegex, true);
                 listViewRename.Items.Add(new ListViewItem(new string[] { postName.FileNameWithoutExtAdj, postName.IDPartAdj }));
                 listViewRename.Items[listViewRename.Items.Count -1].Selected = true;
                 Setting.ListViewMirror.Add(listViewRename.Items[listViewRename.Items.Count - 1], string.Copy(postName.FileNameWithoutExtAdj));
