@@ -17,7 +17,7 @@ namespace FileRenamerSpecific
         // 編集モードが正常終了でない場合true
         private bool cancelProcess = false;
         // Formをクローズ中かどうか
-        private bool cancelClose = false; 
+        private bool closing = false; 
 
         public FormEditFileName(
             FormMain _formMain,
@@ -67,7 +67,7 @@ namespace FileRenamerSpecific
 
         private void FormEditFileName_Deactivate(object sender, EventArgs e)
         {
-            if (!cancelClose) // タスクバーの閉じるボタンからの終了時に2度処理が走るのを防ぐ
+            if (!closing) // タスクバーの閉じるボタンからの終了時に2度処理が走るのを防ぐ
             {
                 Close(); // formclosingイベント発生
             }
@@ -82,12 +82,12 @@ namespace FileRenamerSpecific
             }
 
             // タスクバーの閉じるから終了時に辿る処理
-            if (cancelClose)
+            if (closing)
             {
                 return;
             }
 
-            cancelClose = true;            
+            closing = true;            
 
             textBoxEditFileName.Text = textBoxEditFileName.Text.Trim();
 
@@ -152,12 +152,12 @@ namespace FileRenamerSpecific
             }
 
             // リネームリストの隣接列を更新
-            var match_extension = methods.GetRegexForExtension().Replace(textBoxEditFileName.Text, "");
-            var regex_match = methods.GetRegexForIDPart();
-            var match = regex_match?.Match(match_extension)?.Value;
-            match = match ?? "";
+            var fileNameWithoutExt = methods.GetRegexForExtension().Replace(textBoxEditFileName.Text, "");
+            var idPartRegex = methods.GetRegexForIDPart();
+            var idPart = idPartRegex?.Match(fileNameWithoutExt)?.Value;
+            idPart = idPart ?? "";
             formMain.listViewRename.SelectedItems[0].SubItems[2].Text = textBoxEditFileName.Text;
-            formMain.listViewRename.SelectedItems[0].SubItems[3].Text = match;
+            formMain.listViewRename.SelectedItems[0].SubItems[3].Text = idPart;
             Application.DoEvents();
 
             Cursor.Current = Cursors.Arrow;

@@ -216,7 +216,7 @@ namespace FileRenamerSpecific
                     // 独自の場合は正規表現エラーチェック
                     try
                     {
-                        var m = Regex.Match("", Setting.info.OriginalRegexText, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
+                        Regex.Match("", Setting.info.OriginalRegexText, RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture);
                     }
                     catch (Exception ex)
                     {
@@ -325,12 +325,12 @@ namespace FileRenamerSpecific
 
             string fileName = Path.GetFileName(sourceFile);
 
-            string text1 = this.methods.GetRegexForExtension().Replace(fileName, "");
+            string fileNameWithoutExt = this.methods.GetRegexForExtension().Replace(fileName, "");
 
             string ext = Path.GetExtension(sourceFile);
 
-            string text2 = "";
-            Match m = regex.Match(text1);
+            string idPart = "";
+            Match m = regex.Match(fileNameWithoutExt);
             if (m.Success && m.Index == 0)
             {
                 if (ext == "" || ext.Equals(".lnk", StringComparison.CurrentCultureIgnoreCase))
@@ -342,21 +342,21 @@ namespace FileRenamerSpecific
             {
                 iconMark = "◇";
             }
-            text2 = m.Value;
+            idPart = m.Value;
 
-            ListViewItem lvi = new ListViewItem(new string[] { iconMark, srcDirectory, fileName, text2 });
+            ListViewItem lvi = new ListViewItem(new string[] { iconMark, srcDirectory, fileName, idPart });
 
             // 直前の処理で選択されていたものは選択モードで表示
             if (Setting.SelectedPreTexts.Count > 0)
             {
-                if (Setting.SelectedPreTexts.Contains(text1, StringComparer.CurrentCultureIgnoreCase))
+                if (Setting.SelectedPreTexts.Contains(fileNameWithoutExt, StringComparer.CurrentCultureIgnoreCase))
                 {
                     lvi.Selected = true;
                 }
             }
             else if (Setting.SelectedPostTexts.Count > 0)
             {
-                if (Setting.SelectedPostTexts.Contains(text1, StringComparer.CurrentCultureIgnoreCase))
+                if (Setting.SelectedPostTexts.Contains(fileNameWithoutExt, StringComparer.CurrentCultureIgnoreCase))
                 {
                     lvi.Selected = true;
                 }
@@ -486,7 +486,7 @@ namespace FileRenamerSpecific
                 this.listViewRename.EnsureVisible(this.listViewRename.SelectedIndices[0]);
             }
 
-            this.buttonExec.Enabled = this.previewedFlag ? true : false;
+            this.buttonExec.Enabled = this.previewedFlag;
 
             // ボタンの状態をアップデート
             this.SetAllButtonBackColor(ListViewMode.PreView);
@@ -623,7 +623,7 @@ namespace FileRenamerSpecific
                 return;
 
             Color backColor = Color.LemonChiffon;
-            string[] _find = this.comboBoxFind.Text.Split(new Char[] { ' ', '　' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] findWords = this.comboBoxFind.Text.Split(new Char[] { ' ', '　' }, StringSplitOptions.RemoveEmptyEntries);
             string itemText1 = "";
             string itemText2 = "";
 
@@ -647,7 +647,7 @@ namespace FileRenamerSpecific
                 {
                     lvi.Selected = false;
                     itemText1 = lvi.SubItems[2].Text;
-                    if (_find.All(s => itemText1.IndexOf(s, StringComparison.CurrentCultureIgnoreCase) >= 0))
+                    if (findWords.All(s => itemText1.IndexOf(s, StringComparison.CurrentCultureIgnoreCase) >= 0))
                     {
                         lvi.BackColor = backColor;
                         lvi.Selected = true;
@@ -664,7 +664,7 @@ namespace FileRenamerSpecific
                 {
                     lvi.Selected = false;
                     itemText1 = lvi.Text;
-                    if (_find.All(s => itemText1.IndexOf(s, StringComparison.CurrentCultureIgnoreCase) >= 0))
+                    if (findWords.All(s => itemText1.IndexOf(s, StringComparison.CurrentCultureIgnoreCase) >= 0))
                     {
                         lvi.BackColor = backColor;
                         lvi.Selected = true;
@@ -685,7 +685,7 @@ namespace FileRenamerSpecific
                     lvi.Selected = false;
                     itemText1 = lvi.SubItems[col_sf].Text;
                     itemText2 = lvi.SubItems[col_df].Text;
-                    if (_find.All(s => itemText1.IndexOf(s, StringComparison.CurrentCultureIgnoreCase) >= 0
+                    if (findWords.All(s => itemText1.IndexOf(s, StringComparison.CurrentCultureIgnoreCase) >= 0
                                     || itemText2.IndexOf(s, StringComparison.CurrentCultureIgnoreCase) >= 0))
                     {
                         lvi.BackColor = backColor;

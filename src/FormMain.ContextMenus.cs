@@ -105,13 +105,13 @@ namespace FileRenamerSpecific
 
                 listViewRename.BeginUpdate();
 				var selectedItemsCount = listViewRename.SelectedIndices.Count;
-				var selectedItemsArry = new int[selectedItemsCount];
-				listViewRename.SelectedIndices.CopyTo(selectedItemsArry, 0);
+				var selectedIndices = new int[selectedItemsCount];
+				listViewRename.SelectedIndices.CopyTo(selectedIndices, 0);
 
 				int cnt = 0;
-				for (int i = 0; i < selectedItemsArry.Length; i++)
+				for (int i = 0; i < selectedIndices.Length; i++)
 				{
-					var item = listViewRename.Items[selectedItemsArry[i]];
+					var item = listViewRename.Items[selectedIndices[i]];
 					var strInfo = new StringInfo(item.SubItems[0].Text);
 					if (strInfo.SubstringByTextElements(1, 2) == "　ｐ"
 					|| strInfo.SubstringByTextElements(1, 2) == "　Ｐ" && Setting.pluralPostIDPart
@@ -187,14 +187,14 @@ namespace FileRenamerSpecific
                 Cursor.Current = Cursors.WaitCursor;
 
                 listViewRename.BeginUpdate();
-				var number = listViewRename.SelectedIndices.Count;
-				var array = new int[number];
-				listViewRename.SelectedIndices.CopyTo(array, 0);
+				var selectedItemsCount = listViewRename.SelectedIndices.Count;
+				var selectedIndices = new int[selectedItemsCount];
+				listViewRename.SelectedIndices.CopyTo(selectedIndices, 0);
 
 				int cnt = 0;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < selectedIndices.Length; i++)
 				{
-					var item = listViewRename.Items[array[i]];
+					var item = listViewRename.Items[selectedIndices[i]];
 					var strInfo = new StringInfo(item.SubItems[0].Text);
 					if (strInfo.SubstringByTextElements(0, 1) == "■")
 					{
@@ -343,30 +343,30 @@ namespace FileRenamerSpecific
 		private void CopyListViewFileNames()
 		{
 			// 選択されている行すべてのファイル名を取得
-			var clipBord = GetSelectedFileNamesOverallText();
+			var fileNamesText = GetSelectedFileNamesOverallText();
 
 			// クリップボードにコピー
-			if (clipBord.Length > 0)
+			if (fileNamesText.Length > 0)
 			{
-				Clipboard.SetText(clipBord);
+				Clipboard.SetText(fileNamesText);
 			}
 		}
 
 		private string GetSelectedFileNamesOverallText()
 		{
 			// 選択されている行すべてのファイル名を取得
-			int number = listViewRename.SelectedIndices.Count;
-			int[] array = new int[number];
-			listViewRename.SelectedIndices.CopyTo(array, 0);
+			int selectedItemsCount = listViewRename.SelectedIndices.Count;
+			int[] selectedIndices = new int[selectedItemsCount];
+			listViewRename.SelectedIndices.CopyTo(selectedIndices, 0);
 
 			StringBuilder sb = new StringBuilder();
 			string fileName;
 
 			var regex = methods.GetRegexForExtension();
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < selectedIndices.Length; i++)
 			{
 				// 拡張子を取り除く
-				fileName = regex.Replace(listViewRename.Items[array[i]].SubItems[2].Text, "");
+				fileName = regex.Replace(listViewRename.Items[selectedIndices[i]].SubItems[2].Text, "");
 
 				if (fileName == "")
 					continue;
@@ -496,8 +496,6 @@ namespace FileRenamerSpecific
 			var ordered = new Dictionary<string, List<int>>(StringComparer.OrdinalIgnoreCase);
 			string remainder;
 
-			ListView sortWork = new ListView();
-
 			// 記号・番号を除く正規表現
 			var reIDPart = methods.GetRegexForIDPart();
 			if (reIDPart == null)
@@ -514,14 +512,14 @@ namespace FileRenamerSpecific
 			listViewRename.BeginUpdate();
 
 			var selectedItemsCount = listViewRename.SelectedIndices.Count;
-			int[] indexs;
+			int[] selectedIndices;
 			List<ListViewItem> reSelectItems = new List<ListViewItem>();
 			if (selectedItemsCount > 0)
 			{
-				indexs = new int[selectedItemsCount];
-				listViewRename.SelectedIndices.CopyTo(indexs, 0);
+				selectedIndices = new int[selectedItemsCount];
+				listViewRename.SelectedIndices.CopyTo(selectedIndices, 0);
 
-				foreach (var index in indexs)
+				foreach (var index in selectedIndices)
 				{
 					reSelectItems.Add(listViewRename.Items[index]);
 				}

@@ -394,7 +394,7 @@ namespace FileRenamerSpecific
 					{
 						//ドラッグ＆ドロップ操作を開始
 						string data = GetSelectedItemsOverallText();
-						DragDropEffects dde = listViewRename.DoDragDrop(data, DragDropEffects.All);
+						listViewRename.DoDragDrop(data, DragDropEffects.All);
 					}
 					else if (listViewMode == ListViewMode.Folder)
 					{
@@ -402,7 +402,7 @@ namespace FileRenamerSpecific
 						//ドラッグ＆ドロップ操作を開始
 						//フォルダモードでは、ファイル名を渡す
 						string data = GetSelectedFileNamesOverallText();
-						DragDropEffects dde = listViewRename.DoDragDrop(data, DragDropEffects.All);
+						listViewRename.DoDragDrop(data, DragDropEffects.All);
 					}
 					mouseDownPoint = Point.Empty;
 				}
@@ -462,8 +462,8 @@ namespace FileRenamerSpecific
 		{
 			if (listViewMode != ListViewMode.FileNameEdit) return;
 
-			string[] ss;
-			int preDropindex = 0;
+			string[] fileNames;
+			int preDropIndex = 0;
 
 			//ここから処理
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
@@ -472,12 +472,12 @@ namespace FileRenamerSpecific
 			if (e.Data.GetDataPresent(DataFormats.UnicodeText))
 			{
 				string str = (string)e.Data.GetData(DataFormats.UnicodeText);
-				ss = str.Split(new char[] { '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				fileNames = str.Split(new char[] { '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 			}
 			else if (e.Data.GetDataPresent(DataFormats.Text))
 			{
 				string str = (string)e.Data.GetData(DataFormats.StringFormat);
-				ss = str.Split(new char[] { '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				fileNames = str.Split(new char[] { '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 			}
 			else if (e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
@@ -487,8 +487,8 @@ namespace FileRenamerSpecific
 				//拡張子除去パターンマッチ式
 				Regex regexForExtension = methods.GetRegexForExtension();
 
-				//拡張子を除去してss変数に代入
-				ss = filePaths.Select(f => regexForExtension.Replace(f, "")).ToArray();
+				//拡張子を除去してfileNames変数に代入
+				fileNames = filePaths.Select(f => regexForExtension.Replace(f, "")).ToArray();
 			}
 			else
 			{
@@ -520,28 +520,28 @@ namespace FileRenamerSpecific
 
 			if (listViewRename.Items.Count > 0)
 			{
-				preDropindex = listViewRename.Items.Count - 1;
+				preDropIndex = listViewRename.Items.Count - 1;
 			}
 
 			//IDPart採番用のパターンマッチ式
 			Regex regexIDPart = methods.GetRegexForIDPart();
 
 
-			foreach (string file in ss)
+			foreach (string file in fileNames)
 			{
-				string file_Temp = RemoveFolderName(file);
+				string fileNameWithoutFolder = RemoveFolderName(file);
 
-				if (file_Temp == "") continue;
+				if (fileNameWithoutFolder == "") continue;
 				//259文字を超えるファイル名は空白ファイルだと確認できまでは入力できない。安全を考え260文字超えは除外する
-				if (file_Temp.Length > 259) continue;
-				PostName postName = prog.GetPostName(file_Temp, regexIDPart, true);
+				if (fileNameWithoutFolder.Length > 259) continue;
+				PostName postName = prog.GetPostName(fileNameWithoutFolder, regexIDPart, true);
 				listViewRename.Items.Add(new ListViewItem(new string[] { postName.FileNameWithoutExtAdj, postName.IDPartAdj }));
 				listViewRename.Items[listViewRename.Items.Count - 1].Selected = true;
 				Setting.ListViewMirror.Add(listViewRename.Items[listViewRename.Items.Count - 1], string.Copy(postName.FileNameWithoutExtAdj));
 			}
 
 			//ドロップした行を表示させる
-			if (listViewRename.Items.Count > 0) listViewRename.EnsureVisible(preDropindex);
+			if (listViewRename.Items.Count > 0) listViewRename.EnsureVisible(preDropIndex);
 
 			listViewRename.EndUpdate();
 
@@ -768,12 +768,12 @@ namespace FileRenamerSpecific
 
 			foreach (var fileNameStr in fileNameStrs)
 			{
-				string file_Temp = RemoveFolderName(fileNameStr);
+				string fileNameWithoutFolder = RemoveFolderName(fileNameStr);
 
-				string fileNameWithoutExt = methods.GetRegexForExtension().Replace(file_Temp, "");
+				string fileNameWithoutExt = methods.GetRegexForExtension().Replace(fileNameWithoutFolder, "");
 				string idPart = idPartPattern.Match(fileNameWithoutExt).Value;
 
-				if (file_Temp == "") continue; //文字列なし
+				if (fileNameWithoutFolder == "") continue; //文字列なし
 				if (idPart == "") continue; //ID部なしはエラーなので、除外
 
 				//リストにまだ無いとき
