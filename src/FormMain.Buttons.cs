@@ -2,7 +2,6 @@ namespace FileRenamerSpecific
 {
     using System;
     using System.Collections.Generic;
-    using System.ComponentModel;
     using System.Drawing;
     using System.IO;
     using System.Linq;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.IO;
 using System.Diagnostics;
-using Newtonsoft.Json;
 using System.Drawing;
 
 namespace FileRenamerSpecific
