@@ -120,7 +120,7 @@ namespace FileRenamerSpecific
                 }
             }
             // 使用禁止文字が使われているか
-            else if (Setting.regexNotForFilename.IsMatch(textBoxEditFileName.Text))
+            if (Setting.regexNotForFilename.IsMatch(textBoxEditFileName.Text))
             {
                 MessageBox.Show("ファイル名に使用不可文字が含まれています\n編集をキャンセルします", Setting.ApplicationName);
                 return;

@@ -48,7 +48,7 @@ namespace FileRenamerSpecific
             {
                 if (Setting.info.SourceFolderSets.Contains(Setting.info.SourceFolderText, StringComparer.CurrentCultureIgnoreCase))
                 {
-                    Setting.info.SourceFolderSets.Remove(Setting.info.SourceFolderText);
+                    Setting.info.SourceFolderSets.RemoveAll(folder => folder.Equals(Setting.info.SourceFolderText, StringComparison.CurrentCultureIgnoreCase));
                     Setting.info.SourceFolderSets.Insert(0, Setting.info.SourceFolderText);
                 }
                 else
@@ -92,8 +92,8 @@ namespace FileRenamerSpecific
             if (!Setting.UIEventEnable)
                 return;
 
-            FormOption f = new FormOption(this);
-            f.ShowDialog(this);
+            using (FormOption f = new FormOption(this))
+                f.ShowDialog(this);
             Application.DoEvents();
         }
 
@@ -611,6 +611,8 @@ namespace FileRenamerSpecific
             Cursor.Current = Cursors.WaitCursor;
             // リネーム実行
             this.prog.ExecUndo();
+            // 元に戻せなかったものは再度実行できる
+            this.buttonUndo.Enabled = Setting.ExecutedItems.Count > 0;
 
             Cursor.Current = Cursors.Arrow;
         }
@@ -948,7 +950,7 @@ namespace FileRenamerSpecific
             {
                 if (Setting.info.FindSets.Contains(Setting.findText, StringComparer.CurrentCultureIgnoreCase))
                 {
-                    Setting.info.FindSets.Remove(Setting.findText);
+                    Setting.info.FindSets.RemoveAll(findText => findText.Equals(Setting.findText, StringComparison.CurrentCultureIgnoreCase));
                     Setting.info.FindSets.Insert(0, Setting.findText);
                 }
                 else

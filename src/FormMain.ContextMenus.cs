@@ -693,7 +693,7 @@ namespace FileRenamerSpecific
                 {
                     var newPostBar = match.Value.Replace(preBar, postBar);
 
-                    var editValue = item.SubItems[0].Text.Replace(match.Value, newPostBar);
+                    var editValue = newPostBar + item.SubItems[0].Text.Substring(match.Length);
 
                     var matchPost = reIDPart.Match(editValue);
                     if (matchPost.Success && matchPost.Index == 0)

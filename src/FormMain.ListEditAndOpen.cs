@@ -86,7 +86,7 @@ namespace FileRenamerSpecific
 
                 // 拡張子を切り離して記号番号の部分を抜き出す
                 string ext = methods.GetRegexForExtension().Match(fileName).Value;
-                string fileNameWithoutExt = ext == "" ? fileName : fileName.Replace(ext, "");
+                string fileNameWithoutExt = ext == "" ? fileName : fileName.Remove(fileName.Length - ext.Length);
 
                 // リネーム前の記号番号と置換
                 matchPre = idPartRegex.Match(fileNameWithoutExt);
@@ -101,7 +101,7 @@ namespace FileRenamerSpecific
 
                 // リネーム後の記号番号に変更
                 string replacedIDPart = matchPre.Value.Replace(preBar, postBar);
-                string newFilename = fileNameWithoutExt.Replace(matchPre.Value, replacedIDPart);
+                string newFilename = replacedIDPart + fileNameWithoutExt.Substring(matchPre.Length);
                 string newFilenameWithPath = Path.Combine(Path.GetDirectoryName(sourceFile), newFilename + ext);
 
                 // 変更後一致チェック

@@ -124,7 +124,7 @@ namespace FileRenamerSpecific
         {
             if (File.Exists(Path.Combine(Setting.ApplicationFolder, Setting.InfFileName)))
             {
-                using (FileStream fs = new FileStream(Path.Combine(Setting.ApplicationFolder, Setting.InfFileName), FileMode.Open))
+                using (FileStream fs = new FileStream(Path.Combine(Setting.ApplicationFolder, Setting.InfFileName), FileMode.Open, FileAccess.Read))
                 using (StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8))
                 using (JsonTextReader jsonReader = new JsonTextReader(sr))
                 {
@@ -521,8 +521,8 @@ namespace FileRenamerSpecific
 
         private void ToolStripMenuItemOption_Click(object sender, EventArgs e)
         {
-            FormOption fo = new FormOption(this);
-            fo.ShowDialog(this);
+            using (FormOption fo = new FormOption(this))
+                fo.ShowDialog(this);
             Application.DoEvents();
         }
 

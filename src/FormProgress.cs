@@ -26,13 +26,14 @@ namespace FileRenamerSpecific
             labelMessage.Text = "ファイルの一覧を取得しています...\n\n" + folder;
         }
 
-        /// <summary>一覧を取得して閉じる。取得に失敗したときはその例外を投げる</summary>
+        /// <summary>一覧を取得して閉じ、破棄する。取得に失敗したときはその例外を投げる</summary>
         internal new DialogResult ShowDialog()
         {
             Setting.breakAsyncFlag = false;
             Setting.SourceFileNames.Clear();
 
             DialogResult result = base.ShowDialog();
+            Dispose();
 
             if (error != null)
                 throw error;

@@ -335,11 +335,11 @@ namespace FileRenamerSpecific
             return true;
         }
 
-        /// <summary>実行したリネームを新しいものから元に戻す</summary>
+        /// <summary>実行したリネームを新しいものから元に戻す。元に戻せなかったものは残す</summary>
         internal void ExecUndo()
         {
-            MoveAndList(Enumerable.Reverse(Setting.ExecutedItems).ToList(), true, "元に戻しました");
-            Setting.ExecutedItems.Clear();
+            var undone = MoveAndList(Enumerable.Reverse(Setting.ExecutedItems).ToList(), true, "元に戻しました");
+            Setting.ExecutedItems.RemoveAll(undone.Contains);
         }
 
         /// <summary>ファイルをリネーム前→後（undoのときは後→前）に移動し、結果を一覧に表示する。成功したものを返す</summary>

@@ -172,10 +172,10 @@ namespace FileRenamerSpecific.Tests
         {
             Ui.Run(ui =>
             {
-                ui.AddNames("abc_001 one_two", "def-002 three");
+                ui.AddNames("abc_001 one_two", "def-002 three", "ghi_003 ghi_003");
                 ui.Click("ToolStripMenuItemUtoMBarCTX");
-                Assert.Equal(new[] { "abc-001 one_two", "def-002 three" }, ui.Rows());
-                Assert.Equal(new[] { "abc-001", "def-002" }, ui.Rows(1));
+                Assert.Equal(new[] { "abc-001 one_two", "def-002 three", "ghi-003 ghi_003" }, ui.Rows());
+                Assert.Equal(new[] { "abc-001", "def-002", "ghi-003" }, ui.Rows(1));
             });
         }
 
@@ -185,7 +185,12 @@ namespace FileRenamerSpecific.Tests
             Ui.Run(ui =>
             {
                 ui.AddNames("abc-001 cat", "abc-002 dog", "abc-003 cat dog");
+                ui.Get<ComboBox>("comboBoxFind").Text = "CAT";
+                ui.Form.FindValidate();
+                ui.Get<ComboBox>("comboBoxFind").Items.Clear(); // typed: the box matches no item to it
                 ui.Get<ComboBox>("comboBoxFind").Text = "cat";
+                ui.Form.FindValidate();
+                Assert.Equal(new[] { "cat" }, ui.Get<ComboBox>("comboBoxFind").Items.Cast<string>());
                 ui.Click("buttonFind");
                 Assert.Equal("2件一致", ui.Get<Label>("labelFind").Text);
                 Assert.Equal(new[] { 0, 2 }, ui.Form.listViewRename.SelectedIndices.Cast<int>());

@@ -54,12 +54,13 @@ namespace FileRenamerSpecific.Tests
             {
                 ui.MakeFile("abc_001 x_y.mp4");
                 ui.MakeFile("def-002.mp4");
+                ui.MakeFile("ghi_003 clip.mp4 ghi_003.mp4");
                 ui.SetFolder(ui.Folder);
                 ui.Click("buttonFolderView");
                 ui.Click("ToolStripMenuItemUtoMBarFo");
-                Assert.Equal("1件、置換を行いました", ui.LastMessage);
-                Assert.Equal(new[] { "abc-001 x_y.mp4", "def-002.mp4" }, ui.FilesInFolder());
-                Assert.Equal(new[] { "abc-001 x_y.mp4", "def-002.mp4" }, ui.Rows(2));
+                Assert.Equal("2件、置換を行いました", ui.LastMessage);
+                Assert.Equal(new[] { "abc-001 x_y.mp4", "def-002.mp4", "ghi-003 clip.mp4 ghi_003.mp4" }, ui.FilesInFolder());
+                Assert.Equal(new[] { "abc-001 x_y.mp4", "def-002.mp4", "ghi-003 clip.mp4 ghi_003.mp4" }, ui.Rows(2));
             });
         }
 
@@ -84,6 +85,15 @@ namespace FileRenamerSpecific.Tests
                 ui.Click("ToolStripMenuItemRenameFo");
                 editor = Application.OpenForms.OfType<FormEditFileName>().Single(f => f.Visible);
                 editor.Controls["textBoxEditFileName"].Text = "a:b.mp4";
+                editor.Close();
+                Assert.Equal("ファイル名に使用不可文字が含まれています\n編集をキャンセルします", ui.LastMessage);
+                Assert.Equal(new[] { "XYZ-009 renamed.mp4" }, ui.FilesInFolder());
+
+                // a new extension is confirmed first, then the name is still checked
+                ui.Select(0);
+                ui.Click("ToolStripMenuItemRenameFo");
+                editor = Application.OpenForms.OfType<FormEditFileName>().Single(f => f.Visible);
+                editor.Controls["textBoxEditFileName"].Text = "a:b.txt";
                 editor.Close();
                 Assert.Equal("ファイル名に使用不可文字が含まれています\n編集をキャンセルします", ui.LastMessage);
                 Assert.Equal(new[] { "XYZ-009 renamed.mp4" }, ui.FilesInFolder());

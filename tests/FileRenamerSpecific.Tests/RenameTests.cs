@@ -140,6 +140,18 @@ namespace FileRenamerSpecific.Tests
                 Assert.Equal(before.Where(name => name != "def-002.png"), ui.FilesInFolder());
                 Assert.Empty(Setting.ExecutedItems);
                 Assert.False(ui.Get<Button>("buttonUndo").Enabled);
+
+                // a rename that could not be undone is kept, and is undone once its old name is free
+                ui.Click("buttonPreview");
+                ui.Click("buttonExec");
+                File.WriteAllText(Path.Combine(ui.Folder, "abc-001 old.mp4"), "in the way");
+                ui.Click("buttonUndo");
+                Assert.Equal(new[] { "×", "○" }, ui.Rows().OrderBy(s => s == "○").ToArray());
+                Assert.True(ui.Get<Button>("buttonUndo").Enabled);
+                File.Delete(Path.Combine(ui.Folder, "abc-001 old.mp4"));
+                ui.Click("buttonUndo");
+                Assert.Equal(new[] { "○" }, ui.Rows());
+                Assert.Equal(before.Where(name => name != "def-002.png"), ui.FilesInFolder());
             });
         }
 

@@ -29,6 +29,8 @@ namespace FileRenamerSpecific.Tests
         {
             Ui.Run(ui =>
             {
+                ui.SetFolder(ui.Folder.ToUpperInvariant());
+                ui.Form.comboBoxSourceFolder.Items.Clear(); // typed: the box matches no item to it
                 ui.SetFolder(ui.Folder);
                 ui.Form.checkBoxSearchSubFolder.Checked = true;
                 ui.Get<ComboBox>("comboBoxFind").Text = "abc";
@@ -38,9 +40,12 @@ namespace FileRenamerSpecific.Tests
 
                 ui.Click("ToolStripMenuItemExit");
                 Assert.True(ui.Form.IsDisposed || !ui.Form.Visible);
-                ui.Start();
+                // a settings file that another program holds open for reading is still read
+                using (File.Open(Path.Combine(ui.AppFolder, Setting.InfFileName), FileMode.Open, FileAccess.Read, FileShare.Read))
+                    ui.Start();
 
                 Assert.Equal(ui.Folder, ui.Form.comboBoxSourceFolder.Text);
+                Assert.Equal(new[] { ui.Folder }, ui.Form.comboBoxSourceFolder.Items.Cast<string>());
                 Assert.True(ui.Form.checkBoxSearchSubFolder.Checked);
                 Assert.Equal(new[] { "abc" }, ui.Get<ComboBox>("comboBoxFind").Items.Cast<string>());
                 Assert.Equal(new[] { "ABC-001 first", "XYZ-002 second" }, ui.Rows());
