@@ -81,22 +81,17 @@ namespace FileRenamerSpecific.Tests
                 Assert.Equal(new[] { "XYZ-009 renamed.mp4" }, ui.Rows(2));
                 Assert.Equal(new[] { "XYZ-009" }, ui.Rows(3));
 
-                ui.Select(0);
-                ui.Click("ToolStripMenuItemRenameFo");
-                editor = Application.OpenForms.OfType<FormEditFileName>().Single(f => f.Visible);
-                editor.Controls["textBoxEditFileName"].Text = "a:b.mp4";
-                editor.Close();
-                Assert.Equal("ファイル名に使用不可文字が含まれています\n編集をキャンセルします", ui.LastMessage);
-                Assert.Equal(new[] { "XYZ-009 renamed.mp4" }, ui.FilesInFolder());
-
-                // a new extension is confirmed first, then the name is still checked
-                ui.Select(0);
-                ui.Click("ToolStripMenuItemRenameFo");
-                editor = Application.OpenForms.OfType<FormEditFileName>().Single(f => f.Visible);
-                editor.Controls["textBoxEditFileName"].Text = "a:b.txt";
-                editor.Close();
-                Assert.Equal("ファイル名に使用不可文字が含まれています\n編集をキャンセルします", ui.LastMessage);
-                Assert.Equal(new[] { "XYZ-009 renamed.mp4" }, ui.FilesInFolder());
+                // with a new extension (.txt), that is confirmed first, then the name is still checked
+                foreach (string refused in new[] { "a:b.mp4", "a:b.txt" })
+                {
+                    ui.Select(0);
+                    ui.Click("ToolStripMenuItemRenameFo");
+                    editor = Application.OpenForms.OfType<FormEditFileName>().Single(f => f.Visible);
+                    editor.Controls["textBoxEditFileName"].Text = refused;
+                    editor.Close();
+                    Assert.Equal("ファイル名に使用不可文字が含まれています\n編集をキャンセルします", ui.LastMessage);
+                    Assert.Equal(new[] { "XYZ-009 renamed.mp4" }, ui.FilesInFolder());
+                }
             });
         }
 
